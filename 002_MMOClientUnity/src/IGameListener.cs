@@ -2,12 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using ExitGames.Client.Photon;
 using MMO.Client.Unity.Items;
-using MMO.DbProxy.StaticData;
 using UnityEngine;
-using MMO.Client.Unity.UI;
 using MMO.Client.Unity.World.Objects;
-using ExitGames.Logging;
-using MMO.Client.Unity.World.Rules;
 using MMO.Common.NetData;
 
 namespace MMO.Client.Unity

@@ -1,5 +1,3 @@
-using ExitGames.Client.Photon.LoadBalancing;
-using ExitGames.Logging;
 using MMO.Common.World;
 using UnityEngine;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using MMO.Client.Unity;
 using MMO.Client.Unity.Allevik;
 using MMO.Common;
+using MMO.Common.NetData;
 using MMO.Common.Operations;
 using MMO.Common.Utils;
 using UnityEngine;
@@ -48,26 +49,12 @@ namespace MMO.Client.Unity.Operations
                 {
                     // Items are rebuilt only for a bundle id known in static data and a non-null
                     // item map; otherwise the list stays empty.
-                    if (StaticDb.Instance.bundles.ContainsKey(Response.m_bundleID) && Response.m_items != null)
+                    if (StaticData.StaticDb.Instance.bundles.ContainsKey(Response.m_bundleID) && Response.m_items != null)
                     {
                         m_rc.Items.Clear();
                         foreach (int key in Response.m_items.Keys)
                         {
-                            StaticData.item item = new StaticData.item();
-                            item.id = new global::Sql2Cs.Variant<int>(key);
-                            SItemInfo itemInfo = Response.m_items[key];
-                            // A negative vehicle, weapon or custom item id is passed with the flag
-                            // set, marking that slot as having no value.
-                            item.vehicle_id = new global::Sql2Cs.Variant<int>(itemInfo.m_vehicleId, itemInfo.m_vehicleId < 0 ? true : false);
-                            item.upgrade_armor = new global::Sql2Cs.Variant<int>((int)itemInfo.m_upgradeArmor);
-                            item.upgrade_engine = new global::Sql2Cs.Variant<int>((int)itemInfo.m_upgradeEngine);
-                            item.upgrade_tower = new global::Sql2Cs.Variant<int>((int)itemInfo.m_upgradeTower);
-                            item.upgrade_track = new global::Sql2Cs.Variant<int>((int)itemInfo.m_upgradeTrack);
-                            item.upgrade_gun = new global::Sql2Cs.Variant<int>((int)itemInfo.m_upgradeGun);
-                            item.weapon_id = new global::Sql2Cs.Variant<int>(itemInfo.m_weaponId, itemInfo.m_weaponId < 0 ? true : false);
-                            item.custom_item_id = new global::Sql2Cs.Variant<int>(itemInfo.m_customItemId, itemInfo.m_customItemId < 0 ? true : false);
-                            item.count = new global::Sql2Cs.Variant<int>(itemInfo.m_count);
-                            m_rc.Items.Add(item);
+                            m_rc.Items.Add(ToItem(key, Response.m_items[key]));
                         }
                     }
 
@@ -78,6 +65,24 @@ namespace MMO.Client.Unity.Operations
                 }
 
                 return EOpRet.Success;
+            }
+
+            internal static StaticData.item ToItem(int key, SItemInfo itemInfo)
+            {
+                StaticData.item item = new StaticData.item();
+                item.id = new global::Sql2Cs.Variant<int>(key);
+                // A negative vehicle, weapon or custom item id is passed with the flag
+                // set, marking that slot as having no value.
+                item.vehicle_id = new global::Sql2Cs.Variant<int>(itemInfo.m_vehicleId, itemInfo.m_vehicleId < 0 ? true : false);
+                item.upgrade_armor = new global::Sql2Cs.Variant<int>((int)itemInfo.m_upgradeArmor);
+                item.upgrade_engine = new global::Sql2Cs.Variant<int>((int)itemInfo.m_upgradeEngine);
+                item.upgrade_tower = new global::Sql2Cs.Variant<int>((int)itemInfo.m_upgradeTower);
+                item.upgrade_track = new global::Sql2Cs.Variant<int>((int)itemInfo.m_upgradeTrack);
+                item.upgrade_gun = new global::Sql2Cs.Variant<int>((int)itemInfo.m_upgradeGun);
+                item.weapon_id = new global::Sql2Cs.Variant<int>(itemInfo.m_weaponId, itemInfo.m_weaponId < 0 ? true : false);
+                item.custom_item_id = new global::Sql2Cs.Variant<int>(itemInfo.m_customItemId, itemInfo.m_customItemId < 0 ? true : false);
+                item.count = new global::Sql2Cs.Variant<int>(itemInfo.m_count);
+                return item;
             }
         }
     }

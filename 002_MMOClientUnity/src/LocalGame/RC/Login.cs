@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using MMO.Common.Operations;
-using ExitGames.Logging;
-using MMO.DbProxy;
-using MMO.DbProxy.StaticData;
 using MMO.Common.Utils;
 using MMO.Common;
 using MMO.Server;

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Utils
+{
+    public class ObjectInPool : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace MMO.Client.Unity.World.Objects
+{
+    public class SceneObjectWrapper
+    {
+    }
+}

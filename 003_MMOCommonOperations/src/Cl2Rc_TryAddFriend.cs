@@ -1,0 +1,29 @@
+namespace MMO.Common.Operations
+{
+    public class Cl2Rc_TryAddFriend : BaseOperation
+    {
+        #region implemented abstract members of BaseOperation
+
+        public override EType OpType
+        {
+            get
+            {
+                return EType.EAddFriend;
+            }
+        }
+
+        #endregion
+
+        public Cl2Rc_TryAddFriend() : base() { }
+
+        public class Request : OperationData
+        {
+            public int m_id;
+            public Request() : base() { }
+        };
+        public class Response : OperationData
+        {
+            public Response() : base() { }
+        };
+    }
+}

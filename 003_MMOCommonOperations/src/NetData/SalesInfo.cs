@@ -1,0 +1,18 @@
+namespace MMO.Common.NetData
+{
+    public class SalesInfo
+    {
+    }
+
+    public class PlayerInfo
+    {
+    }
+
+    public class PlayerGameResult
+    {
+    }
+
+    public enum EChunks
+    {
+    }
+}
