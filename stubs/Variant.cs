@@ -19,10 +19,5 @@ namespace Sql2Cs
 
         public T Value { get; set; }
         public bool IsNull { get; private set; }
-
-        public override string ToString()
-        {
-            return IsNull ? "null" : Value.ToString();
-        }
     }
 }

@@ -101,11 +101,10 @@ namespace UnityEngine
         /// <summary>
         /// Runs the routine up to its first yield; the rest goes on one step a frame.
         /// </summary>
-        public Coroutine StartCoroutine(IEnumerator routine)
+        public void StartCoroutine(IEnumerator routine)
         {
             if (routine.MoveNext())
                 m_coroutines.Add(routine);
-            return new Coroutine();
         }
 
         internal void RunInvokes()
@@ -130,10 +129,6 @@ namespace UnityEngine
         }
     }
 
-    public class Coroutine
-    {
-    }
-
     public class WaitForEndOfFrame
     {
     }
@@ -141,7 +136,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float time { get; internal set; }
-        public static float deltaTime { get; internal set; }
     }
 
     public static class EngineLoop
@@ -153,7 +147,6 @@ namespace UnityEngine
         /// </summary>
         public static void RunFrame(float deltaTime)
         {
-            Time.deltaTime = deltaTime;
             Time.time += deltaTime;
             foreach (MonoBehaviour behaviour in Running())
             {

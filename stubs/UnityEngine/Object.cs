@@ -6,8 +6,8 @@ namespace UnityEngine
 {
     public enum HideFlags
     {
-        None = 0,
-        DontSave = 52,
+        None,
+        DontSave,
     }
 
     public class Object

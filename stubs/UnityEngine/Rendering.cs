@@ -4,7 +4,6 @@ namespace UnityEngine
 {
     public enum FilterMode
     {
-        Point,
         Bilinear,
     }
 
@@ -81,11 +80,8 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public Shader shader;
-
         public Material(Shader shader)
         {
-            this.shader = shader;
         }
     }
 
