@@ -83,13 +83,19 @@ namespace MMO.Tests
         public static TRequest Sent<TRequest>(PeerLocalServer peer, OperationClient client, EType type, Func<Action<IOperationHandler, EOpRet>, IOperationHandler> send)
             where TRequest : OperationData, new()
         {
-            Probe<TRequest> probe = new Probe<TRequest>(type);
-            peer.AddOperation(probe);
+            Probe<TRequest> probe = Listen<TRequest>(peer, type);
             IOperationHandler called = null;
             IOperationHandler sent = send((handler, ret) => called = handler);
             client.Service();
             Assert.Same(sent, called);
             return probe.Received;
+        }
+
+        public static Probe<TRequest> Listen<TRequest>(PeerLocalServer peer, EType type) where TRequest : OperationData, new()
+        {
+            Probe<TRequest> probe = new Probe<TRequest>(type);
+            peer.AddOperation(probe);
+            return probe;
         }
 
         /// <summary>

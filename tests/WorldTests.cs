@@ -100,21 +100,14 @@ namespace MMO.Tests
             Assert.Equal(-1, weapon.Team);
         }
 
-        private Probe<TRequest> Probe<TRequest>(EType type) where TRequest : OperationData, new()
-        {
-            Probe<TRequest> probe = new Probe<TRequest>(type);
-            m_peer.AddOperation(probe);
-            return probe;
-        }
-
         [Fact]
         public void MyItemsRequestsCarryTheirValues()
         {
-            var look = Probe<Protocol.Cl2Sv_LookToPoint.Request>(EType.Cl2Sv_LookToPoint);
-            var move = Probe<Protocol.Cl2Sv_Move.Request>(EType.Cl2Sv_Move);
-            var jump = Probe<Protocol.Cl2Sv_Jump.Request>(EType.Cl2Sv_Jump);
-            var attack = Probe<Protocol.Cl2Sv_Attack.Request>(EType.Cl2Sv_Attack);
-            var explosion = Probe<Protocol.Cl2Sv_CreateExplosion.Request>(EType.Cl2Sv_CreateExplosion);
+            var look = Server.Listen<Protocol.Cl2Sv_LookToPoint.Request>(m_peer, EType.Cl2Sv_LookToPoint);
+            var move = Server.Listen<Protocol.Cl2Sv_Move.Request>(m_peer, EType.Cl2Sv_Move);
+            var jump = Server.Listen<Protocol.Cl2Sv_Jump.Request>(m_peer, EType.Cl2Sv_Jump);
+            var attack = Server.Listen<Protocol.Cl2Sv_Attack.Request>(m_peer, EType.Cl2Sv_Attack);
+            var explosion = Server.Listen<Protocol.Cl2Sv_CreateExplosion.Request>(m_peer, EType.Cl2Sv_CreateExplosion);
             MyItem avatar = m_game.Avatar;
 
             Assert.True(avatar.RequestLookToPoint(new Vector3(1, 2, 3)));

@@ -21,10 +21,7 @@ namespace UnityEngine
                 MonoBehaviour behaviour = this as MonoBehaviour;
                 if (behaviour != null && gameObject != null && gameObject.activeInHierarchy)
                 {
-                    if (value)
-                        behaviour.OnEnabled();
-                    else
-                        behaviour.Call("OnDisable");
+                    behaviour.Call(value ? "OnEnable" : "OnDisable");
                 }
                 m_enabled = value;
             }
@@ -74,12 +71,7 @@ namespace UnityEngine
         internal void Enable()
         {
             if (enabled)
-                OnEnabled();
-        }
-
-        internal void OnEnabled()
-        {
-            Call("OnEnable");
+                Call("OnEnable");
         }
 
         internal void Disable()
