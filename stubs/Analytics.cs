@@ -1,5 +1,5 @@
-// Stand-ins for the analytics SDKs (Unity Analytics, Fabric Answers, GameAnalytics): each writes
-// to standard output what it would send.
+// Stand-ins for the analytics SDKs (Unity Analytics, Fabric Answers, GameAnalytics, Firebase
+// Analytics): each writes to standard output what it would send.
 using System;
 using System.Collections.Generic;
 
@@ -47,6 +47,22 @@ namespace GameAnalyticsSDK
         public static void NewDesignEvent(string eventName)
         {
             Console.WriteLine("GameAnalytics design event: " + eventName);
+        }
+    }
+}
+
+namespace Firebase.Analytics
+{
+    public static class FirebaseAnalytics
+    {
+        public static void SetUserProperty(string name, string property)
+        {
+            Console.WriteLine("Firebase user property: " + name + "=" + property);
+        }
+
+        public static void SetCurrentScreen(string screenName, string screenClass)
+        {
+            Console.WriteLine("Firebase screen: " + screenName + " (" + screenClass + ")");
         }
     }
 }

@@ -185,7 +185,10 @@ namespace MMO.Tests
             EngineLoop.RunFrame(0.5f);
             Assert.Equal(ERcConnectState.CONNECT, client.Rc.ConnectState);
             Assert.Equal("LP", client.Rc.UserName);
-            Assert.StartsWith("Analytics user: user-1", Server.Output(() => AnalyticsManager.Instance.Init("user-1")));
+            string output = Server.Output(() => AnalyticsManager.Instance.Init("user-1"));
+            Assert.Equal("Analytics user: user-1|Firebase user property: name=LP|Firebase user property: hard=< 800|"
+                + "Firebase user property: soft=< 10|Firebase user property: friends=0|Firebase user property: xp=< 10",
+                output.TrimEnd().Replace(Environment.NewLine, "|"));
             Object.Destroy(go);
         }
     }

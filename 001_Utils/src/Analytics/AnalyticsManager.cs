@@ -42,6 +42,7 @@ namespace Utils.Analytics
 
         public void SetUserProperty(string name, string value)
         {
+            Firebase.Analytics.FirebaseAnalytics.SetUserProperty(name, value);
         }
 
         /// <summary>
@@ -107,7 +108,7 @@ namespace Utils.Analytics
 
         public void SetCurrentScreen(string screenName, string className)
         {
-            
+            Firebase.Analytics.FirebaseAnalytics.SetCurrentScreen(screenName, className);
         }
 
         public void OnShowOurBanner()
