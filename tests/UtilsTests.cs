@@ -165,6 +165,14 @@ namespace MMO.Tests
             Assert.True(image.enabled);
             Assert.Equal(1f, blur.m_childrens.alpha);
             Assert.Equal(new[] { 800, 600 }, new[] { image.texture.width, image.texture.height });
+
+            // Opened again, the menu's new texture replaces the old one, which is destroyed.
+            Texture first = image.texture;
+            go.SetActive(false);
+            go.SetActive(true);
+            EngineLoop.RunFrame(0.5f);
+            Assert.True(first == null);
+            Assert.True(image.texture != null);
             Object.Destroy(go);
         }
 

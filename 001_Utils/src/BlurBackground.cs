@@ -13,6 +13,8 @@ namespace Utils {
 		// Blur spread for each iteration - larger value means more blur
 		public float blurSpread = 0.2f;
 
+		RenderTexture m_renderTexture;
+
 		/// <summary>
 		/// Hides the backdrop and children until the blurred screenshot is ready, so the menu never
 		/// appears over an unblurred frame.
@@ -31,8 +33,8 @@ namespace Utils {
 		}
 
 		/// <summary>
-		/// Each enable creates a new RenderTexture; the previous one assigned to m_target is not
-		/// released here.
+		/// Each enable creates a new RenderTexture and destroys the one that the previous enable
+		/// created.
 		/// </summary>
 		IEnumerator UpdateTarget()
 		{
@@ -58,6 +60,9 @@ namespace Utils {
 			// is written.
 			Object.Destroy(backBuffer);
 						
+			if (m_renderTexture != null)
+				Object.Destroy(m_renderTexture);
+			m_renderTexture = rt;
 			m_target.texture = rt;
 
 			m_target.enabled = true;

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's scene objects (UnityEngine.Object, GameObject, Component,
-// Transform, Renderer, CanvasGroup): the scene is the list of GameObjects made in this process.
+// Transform, Renderer, CanvasGroup): the scene is the list of GameObjects made in this process, and
+// a destroyed object compares equal to null, as in Unity.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -14,6 +15,29 @@ namespace UnityEngine
     {
         public string name;
         public HideFlags hideFlags;
+        private bool m_destroyed;
+
+        public static bool operator ==(Object a, Object b)
+        {
+            bool aNull = (object)a == null || a.m_destroyed;
+            bool bNull = (object)b == null || b.m_destroyed;
+            return aNull || bNull ? aNull && bNull : (object)a == (object)b;
+        }
+
+        public static bool operator !=(Object a, Object b)
+        {
+            return !(a == b);
+        }
+
+        public override bool Equals(object other)
+        {
+            return base.Equals(other);
+        }
+
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
 
         public static void Destroy(Object obj)
         {
@@ -28,6 +52,8 @@ namespace UnityEngine
             {
                 component.gameObject.m_components.Remove(component);
             }
+            if ((object)obj != null)
+                obj.m_destroyed = true;
         }
 
         /// <summary>
