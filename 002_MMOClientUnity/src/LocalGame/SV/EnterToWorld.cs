@@ -51,7 +51,7 @@ namespace MMO.Client.Unity.LocalGame.SV
                 ItemSubscribed info = new ItemSubscribed();
                 info.m_interestAreaId = 0;
                 info.m_itemId = 0;
-                info.m_itemType = 0;
+                info.m_itemType = (byte)EItemType.AVATAR;
                 info.m_positionX = 0;
                 info.m_positionY = 0;
                 info.m_positionZ = 0;
@@ -65,7 +65,7 @@ namespace MMO.Client.Unity.LocalGame.SV
 
                 ItemProperties props = new ItemProperties();
                 props.m_itemId = 0;
-                props.m_itemType = 0;
+                props.m_itemType = (byte)EItemType.AVATAR;
                 props.m_revisionId = 0;
                 props.m_properties = new ItemCustomProperties();
                 props.m_properties.SetInt("vehicleId", 0);
