@@ -50,7 +50,7 @@ namespace Win32 {
 				QueryPerformanceCounter(out stopTime);
 				// Ticks divided by ticks per second; e.g. 3,000,000 ticks at 10,000,000 per second
 				// is 0.3 s.
-				return (double) (stopTime- startTime) / (double) freq;
+				return (double) (stopTime- startTime) / freq;
 			}
 		}
 

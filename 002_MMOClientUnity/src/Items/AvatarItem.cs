@@ -20,10 +20,9 @@ namespace MMO.Client.Unity.Items
         {
             get
             {
-                var obj = Property[CTF.Property_ItemKills];
-                int? key = obj as int?;
-                if (key.HasValue)
-                    return key.Value;
+                int? kills = Property[CTF.Property_ItemKills] as int?;
+                if (kills.HasValue)
+                    return kills.Value;
                 return 0;
             }
         }
@@ -32,10 +31,9 @@ namespace MMO.Client.Unity.Items
         {
             get
             {
-                var obj = Property[CTF.Property_ItemDeads];
-                int? key = obj as int?;
-                if (key.HasValue)
-                    return key.Value;
+                int? deaths = Property[CTF.Property_ItemDeads] as int?;
+                if (deaths.HasValue)
+                    return deaths.Value;
                 return 0;
             }
         }
@@ -70,14 +68,14 @@ namespace MMO.Client.Unity.Items
         {
             if (data.m_weaponId < 0)
             {
-                m_currWeapons[(int)data.m_slot] = null;
+                m_currWeapons[data.m_slot] = null;
             }
             else
             {
-                m_currWeapons[(int)data.m_slot] = new BaseWeapon(data.m_weaponId,
-                                                                    this,
-                                                                    data.m_bulletsArmed,
-                                                                    data.m_bulletsStorage);
+                m_currWeapons[data.m_slot] = new BaseWeapon(data.m_weaponId,
+                                                               this,
+                                                               data.m_bulletsArmed,
+                                                               data.m_bulletsStorage);
             }
             if (onChangeWeapon != null)
             {
@@ -88,7 +86,7 @@ namespace MMO.Client.Unity.Items
 
         public override void ChangeWeaponState(ItemWeaponChangeState data)
         {
-            var weapon = m_currWeapons[(int)data.m_slot];
+            var weapon = m_currWeapons[data.m_slot];
             if (weapon != null)
             {
                 weapon.ChangeState((global::MMO.Common.Operations.EWeaponState)data.m_state);

@@ -73,14 +73,14 @@ namespace MMO.Client.Unity.Operations
                 item.id = new global::Sql2Cs.Variant<int>(key);
                 // A negative vehicle, weapon or custom item id is passed with the flag
                 // set, marking that slot as having no value.
-                item.vehicle_id = new global::Sql2Cs.Variant<int>(itemInfo.m_vehicleId, itemInfo.m_vehicleId < 0 ? true : false);
-                item.upgrade_armor = new global::Sql2Cs.Variant<int>((int)itemInfo.m_upgradeArmor);
-                item.upgrade_engine = new global::Sql2Cs.Variant<int>((int)itemInfo.m_upgradeEngine);
-                item.upgrade_tower = new global::Sql2Cs.Variant<int>((int)itemInfo.m_upgradeTower);
-                item.upgrade_track = new global::Sql2Cs.Variant<int>((int)itemInfo.m_upgradeTrack);
-                item.upgrade_gun = new global::Sql2Cs.Variant<int>((int)itemInfo.m_upgradeGun);
-                item.weapon_id = new global::Sql2Cs.Variant<int>(itemInfo.m_weaponId, itemInfo.m_weaponId < 0 ? true : false);
-                item.custom_item_id = new global::Sql2Cs.Variant<int>(itemInfo.m_customItemId, itemInfo.m_customItemId < 0 ? true : false);
+                item.vehicle_id = new global::Sql2Cs.Variant<int>(itemInfo.m_vehicleId, itemInfo.m_vehicleId < 0);
+                item.upgrade_armor = new global::Sql2Cs.Variant<int>(itemInfo.m_upgradeArmor);
+                item.upgrade_engine = new global::Sql2Cs.Variant<int>(itemInfo.m_upgradeEngine);
+                item.upgrade_tower = new global::Sql2Cs.Variant<int>(itemInfo.m_upgradeTower);
+                item.upgrade_track = new global::Sql2Cs.Variant<int>(itemInfo.m_upgradeTrack);
+                item.upgrade_gun = new global::Sql2Cs.Variant<int>(itemInfo.m_upgradeGun);
+                item.weapon_id = new global::Sql2Cs.Variant<int>(itemInfo.m_weaponId, itemInfo.m_weaponId < 0);
+                item.custom_item_id = new global::Sql2Cs.Variant<int>(itemInfo.m_customItemId, itemInfo.m_customItemId < 0);
                 item.count = new global::Sql2Cs.Variant<int>(itemInfo.m_count);
                 return item;
             }
