@@ -10,7 +10,7 @@ namespace Utils
     public class DragRotator : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
     {
         public Transform m_rotateTarget;
-        bool m_bInGrag = false;
+        bool m_bInDrag = false;
         int m_pointerId;
 
         Quaternion m_qStartRotation;
@@ -24,7 +24,7 @@ namespace Utils
         {
             // A second press during a drag keeps the first pointer's start state, so the rotation
             // does not jump.
-            if (! m_bInGrag)
+            if (! m_bInDrag)
             {
                 m_pointerId = eventData.pointerId;
                 m_startMousePos = eventData.position;
@@ -32,7 +32,7 @@ namespace Utils
                 m_qStartRotation = m_rotateTarget.rotation;
 
             }
-            m_bInGrag = true;
+            m_bInDrag = true;
         }
 
         #endregion
@@ -42,14 +42,14 @@ namespace Utils
         public void OnPointerUp(PointerEventData eventData)
         {
             if (eventData.pointerId == m_pointerId)
-                m_bInGrag = false;
+                m_bInDrag = false;
         }
 
         #endregion
 
         private void Update()
         {
-            if (! m_bInGrag)
+            if (! m_bInDrag)
                 return;
 
             // Reads Input.mousePosition rather than the tracked pointer, so on touch it follows

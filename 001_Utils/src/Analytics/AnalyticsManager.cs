@@ -34,10 +34,10 @@ namespace Utils.Analytics
         {
             UnityEngine.Analytics.Analytics.SetUserId(clientId);
             SetUserProperty("name", RcClient.Instance.Rc.UserName);
-            SetUserProperty("hard", MoneySigmentation(RcClient.Instance.Rc.Money));
-            SetUserProperty("soft", MoneySigmentation(RcClient.Instance.Rc.Golds));
+            SetUserProperty("hard", MoneySegmentation(RcClient.Instance.Rc.Money));
+            SetUserProperty("soft", MoneySegmentation(RcClient.Instance.Rc.Golds));
             SetUserProperty("friends", RcClient.Instance.Rc.Friends.Count.ToString());
-            SetUserProperty("xp", MoneySigmentation(RcClient.Instance.Rc.Xp));
+            SetUserProperty("xp", MoneySegmentation(RcClient.Instance.Rc.Xp));
           }
 
         public void SetUserProperty(string name, string value)
@@ -121,7 +121,7 @@ namespace Utils.Analytics
         /// 9999 gives "&lt; 10k"; anything from 100000 up, including exactly 100000, is "&gt;
         /// 100k".
         /// </summary>
-        private string MoneySigmentation(int count)
+        private string MoneySegmentation(int count)
         {
             if (count < 10)
                 return "< 10";
